@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Net.NetworkInformation;
 using ProtobufMessage.Interfaces;
 
 namespace ProtobufMessage.Models
@@ -54,6 +56,14 @@ namespace ProtobufMessage.Models
 
         private void SetDefaults()
         {            
+            ComputerName = System.Environment.MachineName;
+            // The first interface that is up and not loopback; left unset when there is none.
+            var nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n =>
+                n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
+            if (nic != null)
+            {
+                MacAddress = nic.GetPhysicalAddress().ToString();
+            }
         }
     }
 }
