@@ -39,8 +39,7 @@ namespace ProtobufMessage.Extensions
             {
                 ms.Write(arrBytes, 0, arrBytes.Length);
                 ms.Seek(0, SeekOrigin.Begin);
-                var obj = bf.Deserialize(ms);
-                return obj;
+                return bf.Deserialize(ms);
             }
         }
 

@@ -75,8 +75,7 @@ namespace ProtobufMessage.Models
                 return string.Empty;
             }
             var fileNameLastIndex = filePath.LastIndexOf(@"\", StringComparison.Ordinal) + 1;
-            var fileName = filePath.Substring(fileNameLastIndex);
-            return fileName;
+            return filePath.Substring(fileNameLastIndex);
         }
 
     }
